@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Buttons : MonoBehaviour
+{
+	public static bool stop;
+}

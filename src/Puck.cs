@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Puck : MonoBehaviour
+{
+	public static bool start;
+}
