@@ -18,11 +18,11 @@ public class ShadowBeautiful : MonoBehaviour
         Color newColor= sRenderer.color;
         if(newColor.a + speed * Time.deltaTime > 1f)
         {
-            speed = -1;
+            speed = -SPEED;
         }
         else if(newColor.a + speed * Time.deltaTime < 0.3f)
         {
-            speed = 1;
+            speed = SPEED;
         }
         else
         {
