@@ -49,7 +49,7 @@ public class Pause : MonoBehaviour
             
             foreach (GameObject g in objectsDoNotPause)
             {
-                if(g.gameObject.activeSelf)
+                if(g.activeSelf)
                 {
                     return;
                 }
