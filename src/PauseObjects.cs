@@ -6,21 +6,21 @@ public class PauseObjects : MonoBehaviour
     private Vector2 newPos;
     private Rigidbody2D body;
     private SpriteRenderer sRend;
-    private bool flag;
+    private bool paused;
     private float t;
 
     void Start()
     {
         body = GetComponent<Rigidbody2D>();
-        flag = false;
+        paused = false;
         sRend = GetComponent<SpriteRenderer>();
     }
 
 	public void DoPause()
 	{
-		if(flag) return;
+		if(paused) return;
 		
-		flag = true;
+		paused = true;
 		velocity = body.velocity;
 		body.velocity = Vector2.zero;
 		body.isKinematic = true;
@@ -28,7 +28,7 @@ public class PauseObjects : MonoBehaviour
 	
 	public void DoContinue()
 	{
-		flag = false;
+		paused = false;
         if(this == null) return;
         
 		body.isKinematic = false;
