@@ -9,19 +9,19 @@ public class Menu : MonoBehaviour
 	{
 		if(Input.GetKeyDown(KeyCode.Escape)) 
 	    {
-            bool flag = true;
+            bool othersClosed = true;
             if (other.Length > 0)
             {
                 foreach (GameObject o in other)
                 {
                     if(o.activeSelf)
                     {
-                        flag = false;
+                        othersClosed = false;
                         break;
                     }
                 }
             }
-            if (!exit.activeSelf && flag)
+            if (!exit.activeSelf && othersClosed)
 	        {
                 if (GameData.readyVideo)
                 {
