@@ -31,8 +31,7 @@ public class CoverMouseBot : MonoBehaviour
 		diffSpeed = new float[]{SLOW, MEDIUM, FAST};
 		position = GetComponent<Rigidbody2D>().position;
 		center = new Vector2(content.transform.position.x, content.transform.position.y);
-		BoxCollider2D boundBox = content.GetComponent<BoxCollider2D>();
-		size = boundBox.size;
+		size = content.GetComponent<BoxCollider2D>().size;
 		radius = GetComponent<CircleCollider2D>().radius;
 		if(!Settings.vsBot)
 		{
@@ -85,8 +84,7 @@ public class CoverMouseBot : MonoBehaviour
 		}
 		NewBot();
 		
-		Vector2 newVelocity = diffSpeed[(int)Settings.difficult] * (position - GetComponent<Rigidbody2D>().position);
-		GetComponent<Rigidbody2D>().velocity = newVelocity;
+		GetComponent<Rigidbody2D>().velocity = diffSpeed[(int)Settings.difficult] * (position - GetComponent<Rigidbody2D>().position);
 	}
 
 	private void OldBot()
